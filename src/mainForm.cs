@@ -8,6 +8,366 @@ namespace DorsaRo
 {
     public partial class mainForm : Form
     {
+        IniFile inifile = new IniFile(AppDomain.CurrentDomain.BaseDirectory + "enbseries.ini");
+        string 存档Id;
+
+        public mainForm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Fills every page from enbseries.ini in the order the preset loader uses, then lists the
+        /// palettes and the presets.
+        /// </summary>
+        private void mainForm_Load(object sender, EventArgs e)
+        {
+            Get_环境设置_Value();
+            Get_天空设置_Value();
+            Get_光照设置_Value();
+            Get_细节设置_Value();
+            Get_高级设置_Value();
+            Get_补填高级设置_Value();
+            Get_SSAO细节_Value();
+            Get_读取色板_Value();
+            Get_读取存档_Value();
+        }
+        /// <summary>
+        /// Loads the environment sliders from the ENVIRONMENT, BLOOM and OBJECT sections, with the
+        /// same ×10 scaling and upper-bound clamp as the sky sliders.
+        /// </summary>
+        public void Get_环境设置_Value()
+        {
+            int ENVIRONMENT_AmbientLightingIntensityDay = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "AmbientLightingIntensityDay") * 10);
+            int ENVIRONMENT_PointLightingIntensityDay = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "PointLightingIntensityDay") * 10);
+            int ENVIRONMENT_DirectLightingIntensityDay = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "DirectLightingIntensityDay") * 10);
+            int ENVIRONMENT_SpecularAmountMultiplierDay = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "SpecularAmountMultiplierDay") * 10);
+            int ENVIRONMENT_AmbientLightingCurveDay = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "AmbientLightingCurveDay") * 10);
+            int BLOOM_AmountDay = Convert.ToInt32(inifile.GetDoubleValue("BLOOM", "AmountDay") * 10);
+            int ENVIRONMENT_AmbientLightingIntensityNight = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "AmbientLightingIntensityNight") * 10);
+            int ENVIRONMENT_PointLightingIntensityNight = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "PointLightingIntensityNight") * 10);
+            int ENVIRONMENT_DirectLightingIntensityNight = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "DirectLightingIntensityNight") * 10);
+            int ENVIRONMENT_SpecularAmountMultiplierNight = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "SpecularAmountMultiplierNight") * 10);
+            int ENVIRONMENT_AmbientLightingCurveNight = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "AmbientLightingCurveNight") * 10);
+            int BLOOM_AmountNight = Convert.ToInt32(inifile.GetDoubleValue("BLOOM", "AmountNight") * 10);
+            int OBJECT_SubSurfaceScatteringMultiplierDay = Convert.ToInt32(inifile.GetDoubleValue("OBJECT", "SubSurfaceScatteringMultiplierDay") * 10);
+            int OBJECT_SubSurfaceScatteringPowerDay = Convert.ToInt32(inifile.GetDoubleValue("OBJECT", "SubSurfaceScatteringPowerDay") * 10);
+            int OBJECT_SubSurfaceScatteringMultiplierNight = Convert.ToInt32(inifile.GetDoubleValue("OBJECT", "SubSurfaceScatteringMultiplierNight") * 10);
+            int OBJECT_SubSurfaceScatteringPowerNight = Convert.ToInt32(inifile.GetDoubleValue("OBJECT", "SubSurfaceScatteringPowerNight") * 10);
+
+            if ((白天ENB亮度.Maximum >= ENVIRONMENT_AmbientLightingIntensityDay))
+            {
+                白天ENB亮度.Value = ENVIRONMENT_AmbientLightingIntensityDay;
+            }
+            else
+            {
+                白天ENB亮度.Value = 白天ENB亮度.Maximum;
+            }
+            if ((白天环境光源.Maximum >= ENVIRONMENT_PointLightingIntensityDay))
+            {
+                白天环境光源.Value = ENVIRONMENT_PointLightingIntensityDay;
+            }
+            else
+            {
+                白天环境光源.Value = 白天环境光源.Maximum;
+            }
+            if ((白天物体曝光度.Maximum >= ENVIRONMENT_DirectLightingIntensityDay))
+            {
+                白天物体曝光度.Value = ENVIRONMENT_DirectLightingIntensityDay;
+            }
+            else
+            {
+                白天物体曝光度.Value = 白天物体曝光度.Maximum;
+            }
+            if ((白天物体光泽度.Maximum >= ENVIRONMENT_SpecularAmountMultiplierDay))
+            {
+                白天物体光泽度.Value = ENVIRONMENT_SpecularAmountMultiplierDay;
+            }
+            else
+            {
+                白天物体光泽度.Value = 白天物体光泽度.Maximum;
+            }
+            if ((白天环境阴影强度.Maximum >= ENVIRONMENT_AmbientLightingCurveDay))
+            {
+                白天环境阴影强度.Value = ENVIRONMENT_AmbientLightingCurveDay;
+            }
+            else
+            {
+                白天环境阴影强度.Value = 白天环境阴影强度.Maximum;
+            }
+            if ((白天Bloom强度.Maximum >= BLOOM_AmountDay))
+            {
+                白天Bloom强度.Value = BLOOM_AmountDay;
+            }
+            else
+            {
+                白天Bloom强度.Value = 白天Bloom强度.Maximum;
+            }
+            if ((夜晚ENB亮度.Maximum >= ENVIRONMENT_AmbientLightingIntensityNight))
+            {
+                夜晚ENB亮度.Value = ENVIRONMENT_AmbientLightingIntensityNight;
+            }
+            else
+            {
+                夜晚ENB亮度.Value = 夜晚ENB亮度.Maximum;
+            }
+            if ((夜晚环境光源.Maximum >= ENVIRONMENT_PointLightingIntensityNight))
+            {
+                夜晚环境光源.Value = ENVIRONMENT_PointLightingIntensityNight;
+            }
+            else
+            {
+                夜晚环境光源.Value = 夜晚环境光源.Maximum;
+            }
+            if ((夜晚物体曝光度.Maximum >= ENVIRONMENT_DirectLightingIntensityNight))
+            {
+                夜晚物体曝光度.Value = ENVIRONMENT_DirectLightingIntensityNight;
+            }
+            else
+            {
+                夜晚物体曝光度.Value = 夜晚物体曝光度.Maximum;
+            }
+            if ((夜晚物体光泽度.Maximum >= ENVIRONMENT_SpecularAmountMultiplierNight))
+            {
+                夜晚物体光泽度.Value = ENVIRONMENT_SpecularAmountMultiplierNight;
+            }
+            else
+            {
+                夜晚物体光泽度.Value = 夜晚物体光泽度.Maximum;
+            }
+            if ((夜晚环境阴影强度.Maximum >= ENVIRONMENT_AmbientLightingCurveNight))
+            {
+                夜晚环境阴影强度.Value = ENVIRONMENT_AmbientLightingCurveNight;
+            }
+            else
+            {
+                夜晚环境阴影强度.Value = 夜晚环境阴影强度.Maximum;
+            }
+            if ((夜晚Bloom强度.Maximum >= BLOOM_AmountNight))
+            {
+                夜晚Bloom强度.Value = BLOOM_AmountNight;
+            }
+            else
+            {
+                夜晚Bloom强度.Value = 夜晚Bloom强度.Maximum;
+            }
+            if ((白天物体通透效果.Maximum >= OBJECT_SubSurfaceScatteringMultiplierDay))
+            {
+                白天物体通透效果.Value = OBJECT_SubSurfaceScatteringMultiplierDay;
+            }
+            else
+            {
+                白天物体通透效果.Value = 白天物体通透效果.Maximum;
+            }
+            if ((白天皮肤通透效果.Maximum >= OBJECT_SubSurfaceScatteringPowerDay))
+            {
+                白天皮肤通透效果.Value = OBJECT_SubSurfaceScatteringPowerDay;
+            }
+            else
+            {
+                白天皮肤通透效果.Value = 白天皮肤通透效果.Maximum;
+            }
+            if ((夜晚物体通透效果.Maximum >= OBJECT_SubSurfaceScatteringMultiplierNight))
+            {
+                夜晚物体通透效果.Value = OBJECT_SubSurfaceScatteringMultiplierNight;
+            }
+            else
+            {
+                夜晚物体通透效果.Value = 夜晚物体通透效果.Maximum;
+            }
+            if ((夜晚皮肤通透效果.Maximum >= OBJECT_SubSurfaceScatteringPowerNight))
+            {
+                夜晚皮肤通透效果.Value = OBJECT_SubSurfaceScatteringPowerNight;
+            }
+            else
+            {
+                夜晚皮肤通透效果.Value = 夜晚皮肤通透效果.Maximum;
+            }
+            Label_白天ENB亮度.Text = 白天ENB亮度.Value.ToString();
+            Label_白天环境光源.Text = 白天环境光源.Value.ToString();
+            Label_白天物体曝光度.Text = 白天物体曝光度.Value.ToString();
+            Label_白天物体光泽度.Text = 白天物体光泽度.Value.ToString();
+            Label_白天环境阴影强度.Text = 白天环境阴影强度.Value.ToString();
+            Label_白天Bloom强度.Text = 白天Bloom强度.Value.ToString();
+            Label_夜晚ENB亮度.Text = 夜晚ENB亮度.Value.ToString();
+            Label_夜晚环境光源.Text = 夜晚环境光源.Value.ToString();
+            Label_夜晚物体曝光度.Text = 夜晚物体曝光度.Value.ToString();
+            Label_夜晚物体光泽度.Text = 夜晚物体光泽度.Value.ToString();
+            Label_夜晚环境阴影强度.Text = 夜晚环境阴影强度.Value.ToString();
+            Label_夜晚Bloom强度.Text = 夜晚Bloom强度.Value.ToString();
+            Label_白天物体通透效果.Text = 白天物体通透效果.Value.ToString();
+            Label_白天皮肤通透效果.Text = 白天皮肤通透效果.Value.ToString();
+            Label_夜晚物体通透效果.Text = 夜晚物体通透效果.Value.ToString();
+            Label_夜晚皮肤通透效果.Text = 夜晚皮肤通透效果.Value.ToString();
+        }
+        /// <summary>
+        /// Loads the lighting sliders from the FIRE, LIGHTSPRITE, ENVIRONMENT and CAMERAFX
+        /// sections, with the same ×10 scaling and upper-bound clamp as the sky sliders.
+        /// </summary>
+        public void Get_光照设置_Value()
+        {
+            int FIRE_IntensityDay = Convert.ToInt32(inifile.GetDoubleValue("FIRE", "IntensityDay") * 10);
+            int FIRE_IntensityNight = Convert.ToInt32(inifile.GetDoubleValue("FIRE", "IntensityNight") * 10);
+            int LIGHTSPRITE_IntensityDay = Convert.ToInt32(inifile.GetDoubleValue("LIGHTSPRITE", "IntensityDay") * 10);
+            int LIGHTSPRITE_IntensityNight = Convert.ToInt32(inifile.GetDoubleValue("LIGHTSPRITE", "IntensityNight") * 10);
+            int LIGHTSPRITE_CurveDay = Convert.ToInt32(inifile.GetDoubleValue("LIGHTSPRITE", "CurveDay") * 10);
+            int LIGHTSPRITE_CurveNight = Convert.ToInt32(inifile.GetDoubleValue("LIGHTSPRITE", "CurveNight") * 10);
+            int FIRE_CurveDay = Convert.ToInt32(inifile.GetDoubleValue("FIRE", "CurveDay") * 10);
+            int FIRE_CurveNight = Convert.ToInt32(inifile.GetDoubleValue("FIRE", "CurveNight") * 10);
+            int ENVIRONMENT_SpecularFromLightDay = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "SpecularFromLightDay") * 10);
+            int ENVIRONMENT_SpecularFromLightNight = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "SpecularFromLightNight") * 10);
+            int ENVIRONMENT_DirectLightingCurveDay = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "DirectLightingCurveDay") * 10);
+            int ENVIRONMENT_DirectLightingCurveNight = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "DirectLightingCurveNight") * 10);
+            int ENVIRONMENT_PointLightingCurveDay = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "PointLightingCurveDay") * 10);
+            int ENVIRONMENT_PointLightingCurveNight = Convert.ToInt32(inifile.GetDoubleValue("ENVIRONMENT", "PointLightingCurveNight") * 10);
+            int CAMERAFX_LenzReflectionIntensityDay = Convert.ToInt32(inifile.GetDoubleValue("CAMERAFX", "LenzReflectionIntensityDay") * 10);
+            int CAMERAFX_LenzReflectionIntensityNight = Convert.ToInt32(inifile.GetDoubleValue("CAMERAFX", "LenzReflectionIntensityNight") * 10);
+
+            if ((白天火光强度.Maximum >= FIRE_IntensityDay))
+            {
+                白天火光强度.Value = FIRE_IntensityDay;
+            }
+            else
+            {
+                白天火光强度.Value = 白天火光强度.Maximum;
+            }
+            if ((夜晚火光强度.Maximum >= FIRE_IntensityNight))
+            {
+                夜晚火光强度.Value = FIRE_IntensityNight;
+            }
+            else
+            {
+                夜晚火光强度.Value = 夜晚火光强度.Maximum;
+            }
+            if ((白天星形光辉.Maximum >= LIGHTSPRITE_IntensityDay))
+            {
+                白天星形光辉.Value = LIGHTSPRITE_IntensityDay;
+            }
+            else
+            {
+                白天星形光辉.Value = 白天星形光辉.Maximum;
+            }
+            if ((夜晚星形光辉.Maximum >= LIGHTSPRITE_IntensityNight))
+            {
+                夜晚星形光辉.Value = LIGHTSPRITE_IntensityNight;
+            }
+            else
+            {
+                夜晚星形光辉.Value = 夜晚星形光辉.Maximum;
+            }
+            if ((白天光源色调.Maximum >= LIGHTSPRITE_CurveDay))
+            {
+                白天光源色调.Value = LIGHTSPRITE_CurveDay;
+            }
+            else
+            {
+                白天光源色调.Value = 白天光源色调.Maximum;
+            }
+            if ((夜晚光源色调.Maximum >= LIGHTSPRITE_CurveNight))
+            {
+                夜晚光源色调.Value = LIGHTSPRITE_CurveNight;
+            }
+            else
+            {
+                夜晚光源色调.Value = 夜晚光源色调.Maximum;
+            }
+            if ((白天火光对比度.Maximum >= FIRE_CurveDay))
+            {
+                白天火光对比度.Value = FIRE_CurveDay;
+            }
+            else
+            {
+                白天火光对比度.Value = 白天火光对比度.Maximum;
+            }
+            if ((夜晚火光对比度.Maximum >= FIRE_CurveNight))
+            {
+                夜晚火光对比度.Value = FIRE_CurveNight;
+            }
+            else
+            {
+                夜晚火光对比度.Value = 夜晚火光对比度.Maximum;
+            }
+            if ((白天光源高光度.Maximum >= ENVIRONMENT_SpecularFromLightDay))
+            {
+                白天光源高光度.Value = ENVIRONMENT_SpecularFromLightDay;
+            }
+            else
+            {
+                白天光源高光度.Value = 白天光源高光度.Maximum;
+            }
+            if ((夜晚光源高光度.Maximum >= ENVIRONMENT_SpecularFromLightNight))
+            {
+                夜晚光源高光度.Value = ENVIRONMENT_SpecularFromLightNight;
+            }
+            else
+            {
+                夜晚光源高光度.Value = 夜晚光源高光度.Maximum;
+            }
+            if ((白天全局光照色调.Maximum >= ENVIRONMENT_DirectLightingCurveDay))
+            {
+                白天全局光照色调.Value = ENVIRONMENT_DirectLightingCurveDay;
+            }
+            else
+            {
+                白天全局光照色调.Value = 白天全局光照色调.Maximum;
+            }
+            if ((夜晚全局光照色调.Maximum >= ENVIRONMENT_DirectLightingCurveNight))
+            {
+                夜晚全局光照色调.Value = ENVIRONMENT_DirectLightingCurveNight;
+            }
+            else
+            {
+                夜晚全局光照色调.Value = 夜晚全局光照色调.Maximum;
+            }
+            if ((白天环境光源色调.Maximum >= ENVIRONMENT_PointLightingCurveDay))
+            {
+                白天环境光源色调.Value = ENVIRONMENT_PointLightingCurveDay;
+            }
+            else
+            {
+                白天环境光源色调.Value = 白天环境光源色调.Maximum;
+            }
+            if ((夜晚环境光源色调.Maximum >= ENVIRONMENT_PointLightingCurveNight))
+            {
+                夜晚环境光源色调.Value = ENVIRONMENT_PointLightingCurveNight;
+            }
+            else
+            {
+                夜晚环境光源色调.Value = 夜晚环境光源色调.Maximum;
+            }
+            if ((白天辉光反射强度.Maximum >= CAMERAFX_LenzReflectionIntensityDay))
+            {
+                白天辉光反射强度.Value = CAMERAFX_LenzReflectionIntensityDay;
+            }
+            else
+            {
+                白天辉光反射强度.Value = 白天辉光反射强度.Maximum;
+            }
+            if ((夜晚辉光反射强度.Maximum >= CAMERAFX_LenzReflectionIntensityNight))
+            {
+                夜晚辉光反射强度.Value = CAMERAFX_LenzReflectionIntensityNight;
+            }
+            else
+            {
+                夜晚辉光反射强度.Value = 夜晚辉光反射强度.Maximum;
+            }
+            Label_白天火光强度.Text = 白天火光强度.Value.ToString();
+            Label_夜晚火光强度.Text = 夜晚火光强度.Value.ToString();
+            Label_白天星形光辉.Text = 白天星形光辉.Value.ToString();
+            Label_夜晚星形光辉.Text = 夜晚星形光辉.Value.ToString();
+            Label_白天光源色调.Text = 白天光源色调.Value.ToString();
+            Label_夜晚光源色调.Text = 夜晚光源色调.Value.ToString();
+            Label_白天火光对比度.Text = 白天火光对比度.Value.ToString();
+            Label_夜晚火光对比度.Text = 夜晚火光对比度.Value.ToString();
+            Label_白天光源高光度.Text = 白天光源高光度.Value.ToString();
+            Label_夜晚光源高光度.Text = 夜晚光源高光度.Value.ToString();
+            Label_白天全局光照色调.Text = 白天全局光照色调.Value.ToString();
+            Label_夜晚全局光照色调.Text = 夜晚全局光照色调.Value.ToString();
+            Label_白天环境光源色调.Text = 白天环境光源色调.Value.ToString();
+            Label_夜晚环境光源色调.Text = 夜晚环境光源色调.Value.ToString();
+            Label_白天辉光反射强度.Text = 白天辉光反射强度.Value.ToString();
+            Label_夜晚辉光反射强度.Text = 夜晚辉光反射强度.Value.ToString();
+        }
         /// <summary>
         /// Loads the SKY section into the sky sliders. Each ini value is multiplied by 10, so a
         /// slider step is 0.1 in the file. For example, 1.5 becomes 15. Convert.ToInt32 rounds to
