@@ -306,9 +306,9 @@ namespace DorsaRo
                 if (SkyLight开关.Checked)
                 {
                     inifile.SetValue("EFFECT", "EnableSkyLighting", "true");
-                    if (SkyLight1.Checked) inifile.SetValue("SKYLIGHTING", "FilterQuality", "0");
+                    if (SkyLight1.Checked) inifile.SetValue("SKYLIGHTING", "FilterQuality", "2");
                     else if (SkyLight2.Checked) inifile.SetValue("SKYLIGHTING", "FilterQuality", "1");
-                    else if (SkyLight3.Checked) inifile.SetValue("SKYLIGHTING", "FilterQuality", "2");
+                    else if (SkyLight3.Checked) inifile.SetValue("SKYLIGHTING", "FilterQuality", "0");
 
                     string 真实光影强度Data = (Convert.ToDouble(真实光影强度.Value) / 10).ToString();
                     inifile.SetValue("SKYLIGHTING", "AmbientMinLevel", 真实光影强度Data);

@@ -288,6 +288,23 @@ namespace DorsaRo.Tests
             }
         }
 
+        // Applying without a change keeps SKYLIGHTING FilterQuality as the file had it.
+        [Test]
+        public void Apply_KeepsSkyLightingFilterQuality()
+        {
+            foreach (string quality in new[] { "2", "0" })
+            {
+                CopyStubs();
+                EditIni("FilterQuality=2\nAmbientMinLevel", "FilterQuality=" + quality + "\nAmbientMinLevel");
+                Start();
+                Answer(DialogResult.OK);
+                Click("应用设置按钮_Click");
+                CloseForm();
+                List<string> lines = new List<string>(Lines(Ini));
+                Assert.AreEqual("FilterQuality=" + quality, lines[lines.IndexOf("[SKYLIGHTING]") + 1]);
+            }
+        }
+
         // Save preset: the values on screen go into enbRoms\<name>.ba and the list shows it.
         [Test]
         public void SavePreset_StoresTheScreenUnderTheName()
