@@ -326,5 +326,140 @@ namespace DorsaRo.Tests
             Assert.IsTrue(nameDialogStayedOpen);
             Assert.AreEqual(2, Directory.GetFiles(Roms).Length);
         }
+
+
+        // Apply: controls moved on three pages are written as value / 10 and "true"/"false".
+        [Test]
+        public void Apply_WritesTheMovedControls()
+        {
+            Start();
+            Get<TrackBar>("白天ENB亮度").Value = 33;
+            Get<TrackBar>("天空亮度").Value = 40;
+            Get<TrackBar>("白天雾亮度").Value = 25;
+            Get<CheckBox>("SSAO开关").Checked = false;
+            Get<RadioButton>("Bloom1").Checked = true;
+
+            Answer(DialogResult.OK);
+            Click("应用设置按钮_Click");
+
+            List<string> lines = new List<string>(Lines(Ini));
+            CollectionAssert.Contains(lines, "AmbientLightingIntensityDay=3.3");
+            CollectionAssert.Contains(lines, "GradientIntensity=4");
+            CollectionAssert.Contains(lines, "EnableAmbientOcclusion=false");
+            CollectionAssert.Contains(lines, "Quality=2");
+            Assert.AreEqual(1, lines.FindAll(l => l.StartsWith("FogColorMultiplierDay=")).Count);
+            CollectionAssert.Contains(lines, "FogColorMultiplierDay=2.5");
+            Assert.AreEqual(Lines(Dir + "stubs/enbseries.ini")[0], lines[0]);
+        }
+
+
+        // Load preset: answered Yes, the preset replaces the file and shows; answered No, nothing.
+        [Test]
+        public void LoadPreset_ReplacesTheFileOnlyWhenConfirmed()
+        {
+            Start();
+            Select("存档listView", "Day");
+            Answer(DialogResult.No);
+            DoubleClick("存档listView_MouseDoubleClick");
+            Assert.AreEqual(12, Slider("天空亮度"));
+            CollectionAssert.Contains(Lines(Ini), "GradientIntensity=1.2");
+
+            answer = DialogResult.Yes;
+            DoubleClick("存档listView_MouseDoubleClick");
+            CollectionAssert.Contains(Lines(Ini), "GradientIntensity=4.4");
+            Assert.AreEqual(44, Slider("天空亮度"));
+            Assert.AreEqual(2, Slider("白天ENB亮度"));
+        }
+
+
+        // Delete preset: only a clicked preset is deleted, and the list drops it.
+        [Test]
+        public void DeletePreset_RemovesTheClickedOne()
+        {
+            Start();
+            Answer(DialogResult.Yes);
+            Click("删除存档按钮_Click");
+            Assert.AreEqual(2, Directory.GetFiles(Roms).Length);
+
+            Select("存档listView", "Night");
+            Click("存档listView_Click");
+            Click("删除存档按钮_Click");
+            Assert.IsFalse(File.Exists(Roms + "Night.ba"));
+            CollectionAssert.AreEquivalent(new[] { "Day" }, PresetNames());
+        }
+
+
+        // Choose palette: the first backup moves the palette away, then the chosen full-size
+        // image is written over enbpalette.bmp.
+        [Test]
+        public void ChoosePalette_BacksUpFirstThenWritesTheBigImage()
+        {
+            byte[] stub = File.ReadAllBytes(Palette);
+            Start();
+            Select("色板listView", "第4号色板");
+            Answer(DialogResult.Yes);
+            DoubleClick("色板listView_MouseDoubleClick");
+            CollectionAssert.AreEqual(stub, File.ReadAllBytes(Backup));
+            using (Image written = Image.FromFile(Palette))
+            {
+                Assert.AreEqual(Get<ImageList>("bigImageList").Images[3].Size, written.Size);
+            }
+        }
+
+
+        // Back up palette: the palette becomes the backup; with no palette nothing moves.
+        [Test]
+        public void BackupPalette_MovesThePalette()
+        {
+            byte[] stub = File.ReadAllBytes(Palette);
+            Start();
+            Answer(DialogResult.Yes);
+            Click("备份色板_Click");
+            Assert.IsFalse(File.Exists(Palette));
+            CollectionAssert.AreEqual(stub, File.ReadAllBytes(Backup));
+
+            File.WriteAllText(Backup, "older");
+            Click("备份色板_Click");
+            Assert.AreEqual("older", File.ReadAllText(Backup));
+        }
+
+
+        // Restore palette: the backup is copied back and stays; with none nothing is written.
+        [Test]
+        public void RestorePalette_CopiesTheBackupBack()
+        {
+            Start();
+            Answer(DialogResult.Yes);
+            Click("恢复备份_Click");
+            Assert.IsFalse(File.Exists(Backup));
+            CollectionAssert.AreEqual(File.ReadAllBytes(Dir + "stubs/enbpalette.bmp"), File.ReadAllBytes(Palette));
+
+            File.WriteAllText(Backup, "saved");
+            Click("恢复备份_Click");
+            Assert.AreEqual("saved", File.ReadAllText(Palette));
+            Assert.IsTrue(File.Exists(Backup));
+        }
+
+
+        // Labels follow sliders through the five ValueChanged handlers.
+        [Test]
+        public void Labels_FollowTheirSliders()
+        {
+            Start();
+            foreach (string slider in new[] { "白天ENB亮度", "白天火光强度", "天空亮度", "窗户亮度", "SSAO阴影强度" })
+            {
+                Get<TrackBar>(slider).Value = 9;
+                Assert.AreEqual("9", Get<Label>("Label_" + slider).Text, slider);
+            }
+        }
+
+
+        [Test]
+        public void Close_ClosesTheWindow()
+        {
+            Start();
+            Click("关闭按钮_Click");
+            Assert.IsTrue(form.IsDisposed);
+        }
     }
 }
