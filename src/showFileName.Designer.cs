@@ -47,7 +47,7 @@ namespace DorsaRo
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "showFileName";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "保存设置";
             this.TopMost = true;
             this.ResumeLayout(false);
