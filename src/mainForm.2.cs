@@ -414,7 +414,10 @@ namespace DorsaRo
                     // SelectedItems[0] needs an item to be selected. A double-click normally
                     // selects the item under the cursor.
                     int i = 色板listView.SelectedItems[0].ImageIndex;
-                    bigImageList.Images[i].Save(色板Path);
+                    using (System.Drawing.Image 色板 = bigImageList.Images[i])
+                    {
+                        色板.Save(色板Path, System.Drawing.Imaging.ImageFormat.Bmp);
+                    }
                     MessageBox.Show("色板替换成功！");
                 }
                 else return;

@@ -970,7 +970,7 @@ namespace DorsaRo
             {
                 string temp = EnbFilePath.Substring(EnbFilePath.LastIndexOf(".") + 1);
 
-                if (".ba".IndexOf(EnbFilePath.Substring(EnbFilePath.LastIndexOf(".") + 1)) > -1)
+                if (EnbFilePath.Substring(EnbFilePath.LastIndexOf(".") + 1) == "ba")
                 {
                     FileInfo file = new FileInfo(EnbFilePath);
                     files.Add(file);
