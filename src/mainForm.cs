@@ -664,7 +664,6 @@ namespace DorsaRo
             // whitespace. Any other text, including an empty or missing value, sets the output to
             // false and overwrites the initial value given above.
             Boolean.TryParse(AmbientOcclusion, out EnableAmbientOcclusion);
-            Boolean.TryParse(AmbientOcclusion, out EnableAmbientOcclusion);
             Boolean.TryParse(DepthOfField, out EnableDepthOfField);
             Boolean.TryParse(UsePaletteTexture, out UsePaletteTexture_bool);
             Boolean.TryParse(ShadowObjectsFix, out ShadowObjectsFix_bool);
@@ -968,8 +967,6 @@ namespace DorsaRo
             string[] FilePath = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory + "enbRoms");
             foreach (string EnbFilePath in FilePath)
             {
-                string temp = EnbFilePath.Substring(EnbFilePath.LastIndexOf(".") + 1);
-
                 if (EnbFilePath.Substring(EnbFilePath.LastIndexOf(".") + 1) == "ba")
                 {
                     FileInfo file = new FileInfo(EnbFilePath);
