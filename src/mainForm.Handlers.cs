@@ -444,8 +444,8 @@ namespace DorsaRo
                     {
                         File.Delete(色板Path);
                     }
-                    FileInfo deleteFile = new FileInfo(备份Path);
-                    deleteFile.CopyTo(色板Path);
+                    FileInfo 备份File = new FileInfo(备份Path);
+                    备份File.CopyTo(色板Path);
                     MessageBox.Show("已恢复成功！");
                 }
                 else
@@ -476,8 +476,8 @@ namespace DorsaRo
                     {
                         File.Delete(备份Path);
                     }
-                    FileInfo deleteFile = new FileInfo(色板Path);
-                    deleteFile.MoveTo(备份Path);
+                    FileInfo 色板File = new FileInfo(色板Path);
+                    色板File.MoveTo(备份Path);
                     MessageBox.Show("已备份成功！");
                 }
                 else
@@ -498,8 +498,8 @@ namespace DorsaRo
             {
                 string 色板Path = AppDomain.CurrentDomain.BaseDirectory + "enbpalette.bmp";
                 string 备份Path = AppDomain.CurrentDomain.BaseDirectory + "enbpalette.bck";
-                FileInfo deleteFile = new FileInfo(色板Path);
-                deleteFile.MoveTo(备份Path);
+                FileInfo 色板File = new FileInfo(色板Path);
+                色板File.MoveTo(备份Path);
                 MessageBox.Show("已备份成功！");
             }
             else return;
